@@ -1,0 +1,41 @@
+using System;
+
+namespace MathOperation
+{
+    public class MathOperations
+    {
+        public MathOperations()
+        {
+        }
+        /// <summary>
+        /// Completes the 4 byte string to send to a UShort feedabck notation 
+        /// in Simpl+ for real number.
+        /// </summary>
+        public string DbToLinear(ushort db)
+        {
+            // db is treated as attenuation in tenths, and db / 10 divides whole numbers, so 65
+            // becomes 6 dB and gives 10^(-6/20), about 0.501.
+            float linear = (float)Math.Pow(10, -1 * ((double)(db / 10)) / 20);
+            byte[] bytes = BitConverter.GetBytes(linear);
+            // Each char carries one byte in the order BitConverter produced.
+            return "" + (char)bytes[0] + (char)bytes[1] + (char)bytes[2] + (char)bytes[3];
+        }
+
+        /// <summary>
+        /// Convert a floating point (or double--they are converted into float by the time they are here) 
+        /// encoded in 4 bytes as UShorts input, into a decibel value output.
+        /// </summary>
+        public ushort LinearToDB(ushort lsb, ushort byte3, ushort byte2, ushort msb)
+        {
+            double db = float.MinValue;
+            byte[] bytes = new byte[4] {(byte)lsb, (byte)byte3, (byte)byte2, (byte)msb};
+            float linear = BitConverter.ToSingle(bytes, 0);
+            db = 20*Math.Log10(linear);
+            // The sign is dropped and the value rounded to whole dB, so the result is always a
+            // multiple of ten, e.g. 0.501 gives 60.
+            db = Math.Round(Math.Abs(db));
+            return (ushort)(db*10);
+        }
+    }
+
+}
