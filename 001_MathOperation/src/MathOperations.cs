@@ -13,9 +13,9 @@ namespace MathOperation
         /// </summary>
         public string DbToLinear(ushort db)
         {
-            // db is treated as attenuation in tenths, and db / 10 divides whole numbers, so 65
-            // becomes 6 dB and gives 10^(-6/20), about 0.501.
-            float linear = (float)Math.Pow(10, -1 * ((double)(db / 10)) / 20);
+            // db is treated as attenuation in tenths, so 65 is 6.5 dB and gives 10^(-6.5/20),
+            // about 0.4732.
+            float linear = (float)Math.Pow(10, -1 * ((double)db / 10) / 20);
             byte[] bytes = BitConverter.GetBytes(linear);
             // Each char carries one byte in the order BitConverter produced.
             return "" + (char)bytes[0] + (char)bytes[1] + (char)bytes[2] + (char)bytes[3];
@@ -31,10 +31,9 @@ namespace MathOperation
             byte[] bytes = new byte[4] {(byte)lsb, (byte)byte3, (byte)byte2, (byte)msb};
             float linear = BitConverter.ToSingle(bytes, 0);
             db = 20*Math.Log10(linear);
-            // The sign is dropped and the value rounded to whole dB, so the result is always a
-            // multiple of ten, e.g. 0.501 gives 60.
-            db = Math.Round(Math.Abs(db));
-            return (ushort)(db*10);
+            // The sign is dropped and the value rounded to tenths of a dB, e.g. 0.4732 gives 65.
+            db = Math.Round(Math.Abs(db) * 10);
+            return (ushort)db;
         }
     }
 

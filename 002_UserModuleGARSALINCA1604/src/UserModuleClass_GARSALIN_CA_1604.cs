@@ -251,11 +251,10 @@ namespace UserModule_GARSALIN_CA_1604
 
             for (i = 1; i <= Functions.Length(DATA); i++)
             {
-                // 0x02 and 0x03 are the frame start and end markers, so when they appear inside
-                // the data they are sent as 0x1B followed by the byte plus 0x40. For example, 0x02
-                // becomes 0x1B 0x42. 0x1B itself is not escaped here, so a raw 0x1B in the data
-                // reaches the receiver unchanged.
-                if (Byte(DATA, i) == 0x3 || Byte(DATA, i) == 0x2)
+                // 0x02 and 0x03 are the frame start and end markers, and 0x1B the escape marker, so
+                // when they appear inside the data they are sent as 0x1B followed by the byte plus
+                // 0x40. For example, 0x02 becomes 0x1B 0x42.
+                if (Byte(DATA, i) == 0x3 || Byte(DATA, i) == 0x2 || Byte(DATA, i) == 0x1B)
                     RETURN.UpdateValue(RETURN + Functions.Chr(0x1B) + Functions.Chr(Byte(DATA, i) + 0x40));
                 else
                     RETURN.UpdateValue(RETURN + Functions.Chr(Byte(DATA, i)));

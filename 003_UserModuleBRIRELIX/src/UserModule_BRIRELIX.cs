@@ -201,7 +201,7 @@ namespace UserModule_BRIRELIX
             for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 228;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Byte( DATA__DOLLAR__ , (int)( I ) ) == 3 )) || Functions.TestForTrue ( Functions.BoolToInt( Byte( DATA__DOLLAR__ , (int)( I ) ) == 2 ))))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt( Byte( DATA__DOLLAR__ , (int)( I ) ) == 3 )) || Functions.TestForTrue ( Functions.BoolToInt( Byte( DATA__DOLLAR__ , (int)( I ) ) == 2 )) || Functions.TestForTrue ( Functions.BoolToInt( Byte( DATA__DOLLAR__ , (int)( I ) ) == 27 ))))  ) ) 
                     {
                     __context__.SourceCodeLine = 230;
                     STR  .UpdateValue ( STR + Functions.Chr( 27 ) + Functions.Chr( (Byte( DATA__DOLLAR__ , (int)( I ) ) + 64) )  ) ; 
@@ -1004,7 +1004,7 @@ object AI_OUTPUT_4_GAIN_OnChange_15 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 563;
             LINEARGAIN  .UpdateValue ( MATH . DbToLinear (  (ushort) ( Functions.Abs( AI_OUTPUT_4_GAIN  .UshortValue ) )  )  ) ; 
             __context__.SourceCodeLine = 564;
-            STR  .UpdateValue ( "\u000eÊz{" + Functions.Chr( 87 ) + "" + "\u0004\u0000\u0000\u0000" + LINEARGAIN  ) ; 
+            STR  .UpdateValue ( "\u000eÊz{" + Functions.Chr( 87 ) + "\u0004\u0001\u0004\u0000" + "\u0004\u0000\u0000\u0000" + LINEARGAIN  ) ; 
             __context__.SourceCodeLine = 565;
             SENDCOMMAND (  __context__ , STR ) ; 
             __context__.SourceCodeLine = 566;
