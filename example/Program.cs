@@ -31,7 +31,10 @@ namespace Example
             while ((line = Console.ReadLine()) != null)
             {
                 if (line.Contains('='))
-                    host.Set(Setting(line).Key, Setting(line).Value);
+                {
+                    KeyValuePair<string, ushort> setting = Setting(line);
+                    host.Set(setting.Key, setting.Value);
+                }
                 else if (line.Trim() != "")
                     host.Push(line.Trim());
             }

@@ -20,9 +20,8 @@ namespace Tests
         [Fact]
         public void LinearToDbGivesTheAttenuationInTenths()
         {
-            string bytes = math.DbToLinear(65);
-
-            Assert.Equal(65, math.LinearToDB(bytes[0], bytes[1], bytes[2], bytes[3]));
+            // 0.4732 and 1.0 as floats, low byte first.
+            Assert.Equal(65, math.LinearToDB(0xE2, 0x40, 0xF2, 0x3E));
             Assert.Equal(0, math.LinearToDB(0x00, 0x00, 0x80, 0x3F));
         }
     }

@@ -49,13 +49,11 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(condition, 10000));
         }
 
-        protected Thread Start(string name = null)
+        // Without polling, FunctionMain ends once INIT has run, and so does the wait here.
+        protected Thread Start(bool polling = false)
         {
-            Dictionary<string, ushort> startValues = new Dictionary<string, ushort>();
-            if (name != null)
-                startValues[name] = 1;
-            Thread main = host.Start(startValues);
-            if (name == null)
+            Thread main = host.Start(new Dictionary<string, ushort> { ["ENABLE_POLLING"] = (ushort)(polling ? 1 : 0) });
+            if (!polling)
                 main.Join();
             return main;
         }
@@ -193,7 +191,7 @@ namespace Tests
         [Fact]
         public void PollingFollowsChangesMadeOnTheAmplifier()
         {
-            Thread main = Start("ENABLE_POLLING");
+            Thread main = Start(polling: true);
             WaitUntil(() => Sent().Length > 0 && host.Value("FB_SYSTEM_BUSY") == 0);
 
             amplifier.Write(Power, 1);
