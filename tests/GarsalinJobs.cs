@@ -1,3 +1,4 @@
+using AmplifierStub;
 using Crestron.Logos.SplusObjects;
 using UserModule_GARSALIN_CA_1604;
 using Xunit;
@@ -18,6 +19,18 @@ namespace Tests
 
             Assert.Equal(7, host.Value("AO_CHANNEL_1_ALLARMS"));
             Assert.Equal(9, host.Value("AO_CHANNEL_2_ALLARMS"));
+        }
+
+        [Fact]
+        public void RepliesArrivingTogetherAreEachParsed()
+        {
+            Start();
+
+            host.Send("RX$", Amplifier.Reply("\0\0\u00AA\u0016R\u0040\0\u0004\0\u0001\0\0\0", "\u0001")
+                + Amplifier.Reply("\0\0\u00AA\u0017R\u0080\0\u0004\0\u0001\0\0\0", "\u0001"));
+
+            Assert.Equal(1, host.Value("FB_MUTE_ON_OUTPUT_1"));
+            Assert.Equal(1, host.Value("FB_MUTE_ON_OUTPUT_2"));
         }
     }
 }

@@ -49,13 +49,12 @@ namespace Tests
             Assert.True(SpinWait.SpinUntil(condition, 10000));
         }
 
-        // Without polling, FunctionMain ends once INIT has run, and so does the wait here.
-        protected Thread Start(bool polling = false)
+        // FunctionMain runs INIT, then polls while ENABLE_POLLING is high; the wait here ends
+        // once INIT has run.
+        protected void Start(bool polling = false)
         {
-            Thread main = host.Start(new Dictionary<string, ushort> { ["ENABLE_POLLING"] = (ushort)(polling ? 1 : 0) });
-            if (!polling)
-                main.Join();
-            return main;
+            host.Start(new Dictionary<string, ushort> { ["ENABLE_POLLING"] = (ushort)(polling ? 1 : 0) });
+            WaitUntil(() => Changes().Contains("FB_SYSTEM_BUSY = 0"));
         }
 
         protected string[] Changes()
@@ -175,6 +174,12 @@ namespace Tests
             Assert.Contains(" D6 1B 5B 31 3F ", Sent()[^2]);
             Assert.Equal(new byte[] { 0xD6, 0x1B, 0x31, 0x3F }, amplifier.Read(Output(1) + 4, 4));
             Assert.Equal(-32, (short)host.Value("AO_OUTPUT_1_GAIN"));
+
+            // -7.0 dB: the write's CRC is 0x1D03, whose 0x03 goes out as 1B 43.
+            host.Set("AI_OUTPUT_1_GAIN", unchecked((ushort)-70));
+
+            Assert.EndsWith(" 1B 43 1D 03", Sent()[^2]);
+            Assert.Equal(-70, (short)host.Value("AO_OUTPUT_1_GAIN"));
         }
 
         [Fact]
@@ -191,8 +196,7 @@ namespace Tests
         [Fact]
         public void PollingFollowsChangesMadeOnTheAmplifier()
         {
-            Thread main = Start(polling: true);
-            WaitUntil(() => Sent().Length > 0 && host.Value("FB_SYSTEM_BUSY") == 0);
+            Start(polling: true);
 
             amplifier.Write(Power, 1);
             for (int n = 1; n <= outputs; n++)
@@ -201,8 +205,16 @@ namespace Tests
 
             WaitUntil(() => host.Value("FB_SYSTEM_IS_ON") == 1 && host.Value("AO_OUTPUT_1_GAIN") == unchecked((ushort)-65)
                 && Enumerable.Range(1, outputs).All(n => host.Value("FB_MUTE_ON_OUTPUT_" + n) == 1));
+
+            // Lowered, polling stops once its cycle ends; raised again, it goes on.
             host.Set("ENABLE_POLLING", 0);
-            main.Join();
+            Thread.Sleep(1500);
+            int sent = Sent().Length;
+            Thread.Sleep(500);
+            Assert.Equal(sent, Sent().Length);
+            amplifier.Write(Power, 0);
+            host.Set("ENABLE_POLLING", 1);
+            WaitUntil(() => host.Value("FB_SYSTEM_IS_OFF") == 1);
         }
 
         [Fact]

@@ -304,10 +304,9 @@ namespace UserModule_GARSALIN_CA_1604
         {
             CrestronString CMD = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
 
-            // Frame layout is 0x02, then the escaped payload, then the CRC, then 0x03. The CRC is
-            // computed over the payload before escaping, and the CRC bytes themselves are not
-            // escaped.
-            CMD.UpdateValue(Functions.Chr(0x02) + MAKEESCAPESEQUENCE(__context__, DATA) + CRC16(__context__, DATA) + Functions.Chr(0x03));
+            // Frame layout is 0x02, then the payload and its CRC, escaped, then 0x03. The CRC is
+            // computed over the payload before escaping.
+            CMD.UpdateValue(Functions.Chr(0x02) + MAKEESCAPESEQUENCE(__context__, DATA + CRC16(__context__, DATA)) + Functions.Chr(0x03));
 
             TX__DOLLAR__.UpdateValue(CMD);
         }
@@ -764,11 +763,14 @@ namespace UserModule_GARSALIN_CA_1604
                 CrestronString BUFFER = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
 
                 // Gather returns data up to and including the first 0x03 end marker, so each call
-                // parses one frame.
+                // gives one frame, and each frame waiting in the buffer is parsed in turn.
                 BUFFER.UpdateValue(Functions.Gather(Functions.Chr(0x03), RX__DOLLAR__));
-                PARSECOMMAND(__context__, BUFFER);
-                // Clearing the buffer after each parse discards any bytes that arrived after the
-                // first frame, including a second frame already waiting.
+                while (Functions.Length(BUFFER) > 0)
+                {
+                    PARSECOMMAND(__context__, BUFFER);
+                    BUFFER.UpdateValue(Functions.Gather(Functions.Chr(0x03), RX__DOLLAR__));
+                }
+                // Clearing the buffer then discards any bytes left without an end marker.
                 Functions.ClearBuffer(RX__DOLLAR__);
             }
             catch (System.Exception ExceptionObject)
@@ -806,12 +808,12 @@ namespace UserModule_GARSALIN_CA_1604
 
                 INIT(__context__);
 
-                // ENABLE_POLLING is checked only here at startup. If it is low at that moment,
-                // polling never runs. The loop has no delay after its third request, so each cycle
-                // ends right after that send.
-                while (Functions.TestForTrue(ENABLE_POLLING.Value))
+                // The loop runs for the module's life and polls while ENABLE_POLLING is high, so
+                // polling starts and stops with that input. The loop has no delay after its third
+                // request, so each cycle ends right after that send.
+                while (Functions.TestForTrue(1))
                 {
-                    if (Functions.TestForTrue(Functions.BoolToInt(Functions.TestForTrue(READYTORUN) && Functions.TestForTrue(Functions.Not(ONINIT)))))
+                    if (Functions.TestForTrue(Functions.BoolToInt(Functions.TestForTrue(ENABLE_POLLING.Value) && Functions.TestForTrue(READYTORUN) && Functions.TestForTrue(Functions.Not(ONINIT)))))
                     {
                         PACKET.UpdateValue("\u0000\u0000\u00AA\u0011" + Functions.Chr(0x52) + "\u0000\u0000\u0002\u0000" +
                                            "\u0001\u0000\u0000\u0000");
@@ -827,6 +829,8 @@ namespace UserModule_GARSALIN_CA_1604
                                            "\u000C\u0000\u0000\u0000");
                         SENDCOMMAND(__context__, PACKET);
                     }
+                    else
+                        Functions.Delay(300);
                 }
             }
             catch (System.Exception ExceptionObject)

@@ -268,7 +268,7 @@ namespace UserModule_BRIRELIX
             
             
             __context__.SourceCodeLine = 259;
-            PACKET  .UpdateValue ( Functions.Chr( 2 ) + MAKEESCAPESEQUENCE (  __context__ , DATA__DOLLAR__ ) + CRC16 (  __context__ , DATA__DOLLAR__ ) + Functions.Chr( 3 )  ) ; 
+            PACKET  .UpdateValue ( Functions.Chr( 2 ) + MAKEESCAPESEQUENCE (  __context__ , DATA__DOLLAR__ + CRC16 (  __context__ , DATA__DOLLAR__ ) ) + Functions.Chr( 3 )  ) ; 
             __context__.SourceCodeLine = 261;
             ((CrestronString)TX__DOLLAR__) .UpdateValue ( PACKET  ) ; 
             
@@ -1036,7 +1036,12 @@ object RX__DOLLAR___OnChange_16 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 576;
         STR  .UpdateValue ( Functions.Gather ( Functions.Chr ( 3 ) , RX__DOLLAR__ )  ) ; 
         __context__.SourceCodeLine = 577;
-        PARSECOMMAND (  __context__ , STR ) ; 
+        while ( Functions.Length( STR ) > 0 ) 
+            { 
+            PARSECOMMAND (  __context__ , STR ) ; 
+            STR  .UpdateValue ( Functions.Gather ( Functions.Chr ( 3 ) , RX__DOLLAR__ )  ) ; 
+            } 
+        
         __context__.SourceCodeLine = 578;
         Functions.ClearBuffer ( RX__DOLLAR__ ) ; 
         
@@ -1071,10 +1076,10 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 593;
         INIT (  __context__  ) ; 
         __context__.SourceCodeLine = 595;
-        while ( Functions.TestForTrue  ( ( ENABLE_POLLING  .Value)  ) ) 
+        while ( Functions.TestForTrue  ( 1 ) ) 
             { 
             __context__.SourceCodeLine = 597;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( READYTORUN ) && Functions.TestForTrue ( Functions.Not( ONINIT ) )))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( ENABLE_POLLING  .Value ) && Functions.TestForTrue ( READYTORUN ) && Functions.TestForTrue ( Functions.Not( ONINIT ) )))  ) ) 
                 { 
                 __context__.SourceCodeLine = 600;
                 STR  .UpdateValue ( "\u0000\u0000ª\u0011" + Functions.Chr( 82 ) + "\u0000\u0000\u0002\u0000" + "\u0001\u0000\u0000\u0000"  ) ; 
@@ -1107,6 +1112,11 @@ public override object FunctionMain (  object __obj__ )
                 __context__.SourceCodeLine = 615;
                 Functions.Delay (  (int) ( 200 ) ) ; 
                 } 
+            
+            else 
+                {
+                Functions.Delay (  (int) ( 200 ) ) ; 
+                }
             
             __context__.SourceCodeLine = 595;
             } 

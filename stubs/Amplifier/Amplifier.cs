@@ -1,6 +1,6 @@
 // Stand-in for the amplifier on the serial line: it answers the modules' frames from a
-// byte-addressed memory. Frames: 0x02, the payload with 0x02, 0x03 and 0x1B escaped as 0x1B +
-// (byte + 0x40), the CRC-16 of the payload (poly 0x1021, start 0, low byte first), 0x03.
+// byte-addressed memory. Frames: 0x02, the payload and its CRC-16 (poly 0x1021, start 0, low
+// byte first) with 0x02, 0x03 and 0x1B escaped as 0x1B + (byte + 0x40), 0x03.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -63,12 +63,14 @@ namespace AmplifierStub
 
         /// <summary>
         /// Carries out a request frame (ID, 'R' or 'W', address, count, data for a write) and gives
-        /// the reply frame; null for a frame whose CRC does not match.
+        /// the reply frame; null for a frame whose CRC does not match. The frame ends at its first
+        /// 0x03, as a receiver on the serial line reads it.
         /// </summary>
         public string Answer(string frame)
         {
-            string payload = Unescape(frame.Substring(1, frame.Length - 4));
-            if (Crc(payload) != frame.Substring(frame.Length - 3, 2))
+            string body = Unescape(frame.Substring(1, frame.IndexOf('\u0003') - 1));
+            string payload = body.Substring(0, body.Length - 2);
+            if (Crc(payload) != body.Substring(body.Length - 2))
                 return null;
             byte[] bytes = Bytes(payload);
             uint address = BitConverter.ToUInt32(bytes, 5);
