@@ -206,12 +206,15 @@ namespace Tests
             WaitUntil(() => host.Value("FB_SYSTEM_IS_ON") == 1 && host.Value("AO_OUTPUT_1_GAIN") == unchecked((ushort)-65)
                 && Enumerable.Range(1, outputs).All(n => host.Value("FB_MUTE_ON_OUTPUT_" + n) == 1));
 
-            // Lowered, polling stops once its cycle ends; raised again, it goes on.
+            // Lowered, polling stops once its cycle ends: a cycle's time then passes with nothing
+            // sent. Raised again, it goes on.
             host.Set("ENABLE_POLLING", 0);
-            Thread.Sleep(1500);
-            int sent = Sent().Length;
-            Thread.Sleep(500);
-            Assert.Equal(sent, Sent().Length);
+            WaitUntil(() =>
+            {
+                int sent = Sent().Length;
+                Thread.Sleep(1100);
+                return Sent().Length == sent;
+            });
             amplifier.Write(Power, 0);
             host.Set("ENABLE_POLLING", 1);
             WaitUntil(() => host.Value("FB_SYSTEM_IS_OFF") == 1);

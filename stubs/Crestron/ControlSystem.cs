@@ -38,13 +38,11 @@ namespace Crestron.Logos.SplusObjects
         /// <summary>
         /// Sets the inputs' starting values, then runs FunctionMain on a background thread.
         /// </summary>
-        public Thread Start(IDictionary<string, ushort> startValues)
+        public void Start(IDictionary<string, ushort> startValues)
         {
             foreach (KeyValuePair<string, ushort> startValue in startValues)
                 Store(startValue.Key, startValue.Value);
-            Thread main = new Thread(() => module.FunctionMain(null)) { IsBackground = true };
-            main.Start();
-            return main;
+            new Thread(() => module.FunctionMain(null)) { IsBackground = true }.Start();
         }
 
         /// <summary>
