@@ -157,10 +157,9 @@ namespace UserModule_GARSALIN_CA_1604
 
         #region COMPUTE CRC16-CCITT
 
-        ///////////////////////////////////
+        /// <summary>
         /// Initialize CRC16 lookup table
         /// </summary>
-        /// <returns></returns>
         void INITCRCTAB(SplusExecutionContext __context__)
         {
             // Builds a 256-entry lookup table for CRC16 with polynomial 0x1021, MSB first. Entries
@@ -181,7 +180,7 @@ namespace UserModule_GARSALIN_CA_1604
                 {
                     if ((crc & 0x8000) == 0x8000)
                     {
-                        crc = (ushort)((crc << 1) ^ 0x1021); //1021
+                        crc = (ushort)((crc << 1) ^ 0x1021);
                     }
                     else
                     {
@@ -193,7 +192,7 @@ namespace UserModule_GARSALIN_CA_1604
             }
         }
 
-        ///////////////////////////////////
+        /// <summary>
         /// Compute CRC16-CCITT
         /// </summary>
         /// <param name="DATA"></param>
@@ -237,7 +236,7 @@ namespace UserModule_GARSALIN_CA_1604
 
         #region BYTE STUFFING - REMOVE BYTE STUFFING
 
-        ///////////////////////////////////
+        /// <summary>
         /// Make Escape Sequence
         /// </summary>
         /// <param name="DATA"></param>
@@ -263,7 +262,7 @@ namespace UserModule_GARSALIN_CA_1604
             return RETURN;
         }
 
-        ///////////////////////////////////
+        /// <summary>
         /// Remove Escape Sequence
         /// </summary>
         /// <param name="DATA"></param>
@@ -296,7 +295,7 @@ namespace UserModule_GARSALIN_CA_1604
 
         #region SEND COMMAND
 
-        ///////////////////////////////////
+        /// <summary>
         /// Send Command
         /// </summary>
         ///<param name="DATA"></param>
@@ -315,7 +314,7 @@ namespace UserModule_GARSALIN_CA_1604
 
         #region INITIALIZE AMPLIFIER
 
-        ///////////////////////////////////
+        /// <summary>
         /// Initialize System
         /// </summary>
         void INIT(SplusExecutionContext __context__)
@@ -361,7 +360,7 @@ namespace UserModule_GARSALIN_CA_1604
 
         #region PARSE COMMAND
 
-        ///////////////////////////////////
+        /// <summary>
         /// Parse packet received by amplifier
         /// </summary>
         ///<param name="COMMAND"></param>
@@ -369,7 +368,7 @@ namespace UserModule_GARSALIN_CA_1604
         {
             CrestronString ID = new CrestronString(CrestronStringEncoding.eEncodingASCII, 4, this);
             CrestronString PAYLOAD = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2000, this);
-            CrestronString TIME = new CrestronString(CrestronStringEncoding.eEncodingASCII, 4, this);
+            CrestronString LENGTH = new CrestronString(CrestronStringEncoding.eEncodingASCII, 4, this);
 
             ushort NUMLENGTH = 0;
 
@@ -381,10 +380,10 @@ namespace UserModule_GARSALIN_CA_1604
             // message ID. Byte 16 is the payload length. The payload starts at byte 20.
             ID.UpdateValue(Functions.Mid(COMMAND, 7, 4));
 
-            TIME.UpdateValue(Functions.Mid(COMMAND, 16, 1));
+            LENGTH.UpdateValue(Functions.Mid(COMMAND, 16, 1));
             // The length field is a single byte, so payloads longer than 255 bytes cannot be
             // described.
-            NUMLENGTH = Byte(TIME, 1);
+            NUMLENGTH = Byte(LENGTH, 1);
             PAYLOAD.UpdateValue(Functions.Mid(COMMAND, 20, NUMLENGTH));
 
             if (ID == "\u0000\u0000\u00AA\u0011")
@@ -688,7 +687,7 @@ namespace UserModule_GARSALIN_CA_1604
                 var __context__ = SplusThreadStartCode(Data);
 
                 CrestronString COMMAND = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
-                CrestronString tmp = new CrestronString(CrestronStringEncoding.eEncodingASCII, 255, this);
+                CrestronString LINEARGAIN = new CrestronString(CrestronStringEncoding.eEncodingASCII, 255, this);
 
                 // The ">= 0" test is always true for an unsigned value, so the only real bound is
                 // that the input is at most 260.
@@ -697,11 +696,11 @@ namespace UserModule_GARSALIN_CA_1604
                     // The gain input is passed to DbToLinear as a positive magnitude. PARSECOMMAND
                     // negates the value on the way back, so sent and reported gain use the same
                     // sign convention.
-                    tmp.UpdateValue(MATH.DbToLinear(Functions.Abs(AI_OUTPUT_1_GAIN.UshortValue)));
+                    LINEARGAIN.UpdateValue(MATH.DbToLinear(Functions.Abs(AI_OUTPUT_1_GAIN.UshortValue)));
                     // The channel 1 gain write uses a different address byte (0x44) from the
                     // read-back that follows it (0x40).
                     COMMAND.UpdateValue("\u0000\u0000\u00AA\u0012" + Functions.Chr(0x57) + "\u0044\u0000\u0004\u0000" +
-                                        "\u0004\u0000\u0000\u0000" + tmp);
+                                        "\u0004\u0000\u0000\u0000" + LINEARGAIN);
                     SENDCOMMAND(__context__, COMMAND);
                     COMMAND.UpdateValue("\u0000\u0000\u00AA\u0016" + Functions.Chr(0x52) + "\u0040\u0000\u0004\u0000" +
                                         "\u000C\u0000\u0000\u0000");
@@ -727,15 +726,15 @@ namespace UserModule_GARSALIN_CA_1604
                 var __context__ = SplusThreadStartCode(Data);
 
                 CrestronString COMMAND = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
-                CrestronString tmp = new CrestronString(CrestronStringEncoding.eEncodingASCII, 255, this);
+                CrestronString LINEARGAIN = new CrestronString(CrestronStringEncoding.eEncodingASCII, 255, this);
 
                 if (Functions.TestForTrue(Functions.BoolToInt(Functions.TestForTrue(Functions.BoolToInt((Functions.Abs(AI_OUTPUT_2_GAIN.UshortValue) >= 0))) && Functions.TestForTrue(Functions.BoolToInt((Functions.Abs(AI_OUTPUT_2_GAIN.UshortValue) <= 260))))))
                 {
-                    tmp.UpdateValue(MATH.DbToLinear(Functions.Abs(AI_OUTPUT_2_GAIN.UshortValue)));
+                    LINEARGAIN.UpdateValue(MATH.DbToLinear(Functions.Abs(AI_OUTPUT_2_GAIN.UshortValue)));
                     // The channel 2 gain write uses a different address byte (0x84) from the
                     // read-back that follows it (0x80).
                     COMMAND.UpdateValue("\u0000\u0000\u00AA\u0013" + Functions.Chr(0x57) + "\u0084\u0000\u0004\u0000" +
-                                        "\u0004\u0000\u0000\u0000" + tmp);
+                                        "\u0004\u0000\u0000\u0000" + LINEARGAIN);
                     SENDCOMMAND(__context__, COMMAND);
                     COMMAND.UpdateValue("\u0000\u0000\u00AA\u0017" + Functions.Chr(0x52) + "\u0080\u0000\u0004\u0000" +
                                         "\u000C\u0000\u0000\u0000");
@@ -787,9 +786,7 @@ namespace UserModule_GARSALIN_CA_1604
 
         public override object FunctionMain(object __obj__)
         {
-            // This local PACKET hides the class field of the same name, so the field is never used
-            // by the polling loop.
-            CrestronString PACKET = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
+            CrestronString COMMAND = new CrestronString(CrestronStringEncoding.eEncodingASCII, 2048, this);
 
             try
             {
@@ -815,19 +812,19 @@ namespace UserModule_GARSALIN_CA_1604
                 {
                     if (Functions.TestForTrue(Functions.BoolToInt(Functions.TestForTrue(ENABLE_POLLING.Value) && Functions.TestForTrue(READYTORUN) && Functions.TestForTrue(Functions.Not(ONINIT)))))
                     {
-                        PACKET.UpdateValue("\u0000\u0000\u00AA\u0011" + Functions.Chr(0x52) + "\u0000\u0000\u0002\u0000" +
-                                           "\u0001\u0000\u0000\u0000");
-                        SENDCOMMAND(__context__, PACKET);
+                        COMMAND.UpdateValue("\u0000\u0000\u00AA\u0011" + Functions.Chr(0x52) + "\u0000\u0000\u0002\u0000" +
+                                            "\u0001\u0000\u0000\u0000");
+                        SENDCOMMAND(__context__, COMMAND);
                         Functions.Delay(300);
 
-                        PACKET.UpdateValue("\u0000\u0000\u00AA\u0016" + Functions.Chr(0x52) + "\u0040\u0000\u0004\u0000" +
-                                           "\u000C\u0000\u0000\u0000");
-                        SENDCOMMAND(__context__, PACKET);
+                        COMMAND.UpdateValue("\u0000\u0000\u00AA\u0016" + Functions.Chr(0x52) + "\u0040\u0000\u0004\u0000" +
+                                            "\u000C\u0000\u0000\u0000");
+                        SENDCOMMAND(__context__, COMMAND);
                         Functions.Delay(300);
 
-                        PACKET.UpdateValue("\u0000\u0000\u00AA\u0017" + Functions.Chr(0x52) + "\u0080\u0000\u0004\u0000" +
-                                           "\u000C\u0000\u0000\u0000");
-                        SENDCOMMAND(__context__, PACKET);
+                        COMMAND.UpdateValue("\u0000\u0000\u00AA\u0017" + Functions.Chr(0x52) + "\u0080\u0000\u0004\u0000" +
+                                            "\u000C\u0000\u0000\u0000");
+                        SENDCOMMAND(__context__, COMMAND);
                     }
                     else
                         Functions.Delay(300);
