@@ -263,22 +263,20 @@ namespace UserModule_BRIRELIX
             
         private void SENDCOMMAND (  SplusExecutionContext __context__, CrestronString DATA__DOLLAR__ ) 
             { 
-            CrestronString PACKET;
-            PACKET  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
+            CrestronString CMD;
+            CMD  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
             
             
             __context__.SourceCodeLine = 259;
-            PACKET  .UpdateValue ( Functions.Chr( 2 ) + MAKEESCAPESEQUENCE (  __context__ , DATA__DOLLAR__ + CRC16 (  __context__ , DATA__DOLLAR__ ) ) + Functions.Chr( 3 )  ) ; 
+            CMD  .UpdateValue ( Functions.Chr( 2 ) + MAKEESCAPESEQUENCE (  __context__ , DATA__DOLLAR__ + CRC16 (  __context__ , DATA__DOLLAR__ ) ) + Functions.Chr( 3 )  ) ; 
             __context__.SourceCodeLine = 261;
-            ((CrestronString)TX__DOLLAR__) .UpdateValue ( PACKET  ) ; 
+            ((CrestronString)TX__DOLLAR__) .UpdateValue ( CMD  ) ; 
             
             }
             
         private void INIT (  SplusExecutionContext __context__ ) 
             { 
-            CrestronString REQUEST_CHANNELS;
             CrestronString STR;
-            REQUEST_CHANNELS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 20, this );
             STR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2048, this );
             
             
@@ -305,12 +303,10 @@ namespace UserModule_BRIRELIX
             { 
             CrestronString FUNCTIONCODE;
             CrestronString MESSAGE;
-            CrestronString REQUEST_CHANNELS;
-            ushort CHANNEL = 0;
+            ushort NUMLENGTH = 0;
             CrestronString STR;
             FUNCTIONCODE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
             MESSAGE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2000, this );
-            REQUEST_CHANNELS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 8, this );
             STR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
             
             
@@ -321,7 +317,7 @@ namespace UserModule_BRIRELIX
             __context__.SourceCodeLine = 293;
             STR  .UpdateValue ( Functions.Mid ( COMMAND__DOLLAR__ ,  (int) ( 16 ) ,  (int) ( 1 ) )  ) ; 
             __context__.SourceCodeLine = 294;
-            CHANNEL = (ushort) ( Byte( STR , (int)( 1 ) ) ) ; 
+            NUMLENGTH = (ushort) ( Byte( STR , (int)( 1 ) ) ) ; 
             __context__.SourceCodeLine = 295;
             MESSAGE  .UpdateValue ( Functions.Mid ( COMMAND__DOLLAR__ ,  (int) ( 20 ) ,  (int) (Functions.Length( COMMAND__DOLLAR__ )) )  ) ; 
             __context__.SourceCodeLine = 296;
@@ -356,7 +352,7 @@ namespace UserModule_BRIRELIX
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( FUNCTIONCODE  == "\u0000\u0000ª\u0016" ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 313;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHANNEL == 1 ))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NUMLENGTH == 1 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 315;
                         FB_MUTE_ON_OUTPUT_1.Value = (ushort) ( (Byte( MESSAGE , (int)( 1 ) ) & 1) ) ; 
@@ -383,7 +379,7 @@ namespace UserModule_BRIRELIX
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( FUNCTIONCODE  == "\u0000\u0000ª\u0017" ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 325;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHANNEL == 1 ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NUMLENGTH == 1 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 327;
                             FB_MUTE_ON_OUTPUT_2.Value = (ushort) ( (Byte( MESSAGE , (int)( 1 ) ) & 1) ) ; 
@@ -410,7 +406,7 @@ namespace UserModule_BRIRELIX
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( FUNCTIONCODE  == "\u0000\u0000ª\u0018" ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 337;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHANNEL == 1 ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NUMLENGTH == 1 ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 339;
                                 FB_MUTE_ON_OUTPUT_3.Value = (ushort) ( (Byte( MESSAGE , (int)( 1 ) ) & 1) ) ; 
@@ -437,7 +433,7 @@ namespace UserModule_BRIRELIX
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( FUNCTIONCODE  == "\u0000\u0000ª\u0019" ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 350;
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHANNEL == 1 ))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( NUMLENGTH == 1 ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 352;
                                     FB_MUTE_ON_OUTPUT_4.Value = (ushort) ( (Byte( MESSAGE , (int)( 1 ) ) & 1) ) ; 
