@@ -8,7 +8,7 @@ namespace MathOperation
         {
         }
         /// <summary>
-        /// Completes the 4 byte string to send to a UShort feedabck notation 
+        /// Completes the 4 byte string to send to a UShort feedback notation 
         /// in Simpl+ for real number.
         /// </summary>
         public string DbToLinear(ushort db)
@@ -27,10 +27,9 @@ namespace MathOperation
         /// </summary>
         public ushort LinearToDB(ushort lsb, ushort byte3, ushort byte2, ushort msb)
         {
-            double db = float.MinValue;
             byte[] bytes = new byte[4] {(byte)lsb, (byte)byte3, (byte)byte2, (byte)msb};
             float linear = BitConverter.ToSingle(bytes, 0);
-            db = 20*Math.Log10(linear);
+            double db = 20*Math.Log10(linear);
             // The sign is dropped and the value rounded to tenths of a dB, e.g. 0.4732 gives 65.
             db = Math.Round(Math.Abs(db) * 10);
             return (ushort)db;
